@@ -77,7 +77,7 @@ namespace DrasaRia.WebStock
                     wsSocket = new WebSocket(strSocketUrl);
                     if (wsSocket != null)
                     {
-                        wsSocket.Log.Level = LogLevel.ERROR;
+                        wsSocket.Log.Level = LogLevel.Error;
                         wsSocket.Log.Output = new Action<WebSocketSharp.LogData, string>(
                                (WebSocketSharp.LogData logData, String msg) =>
                                {
@@ -137,7 +137,7 @@ namespace DrasaRia.WebStock
                     string strSocketUrl = string.Format("{0}?auth={1}&cptype=H&posid={2}&isMaster={3}&jktranstionid={4}",
                         strWebSocketUrl, token, "999", "1", APICommonData.GetBatchNoByDateTime);
                     wsSocket = new WebSocket(strSocketUrl);
-                    wsSocket.Log.Level = LogLevel.ERROR;
+                    wsSocket.Log.Level = LogLevel.Error;
                     wsSocket.Log.Output = new Action<WebSocketSharp.LogData, string>(
                        (WebSocketSharp.LogData logData, String msg) =>
                        {
@@ -192,7 +192,7 @@ namespace DrasaRia.WebStock
                     strWebSocketUrl, token, "999", "1", APICommonData.GetBatchNoByDateTime, "");
                 Log.SaveLogBySocket(strSocketUrl.Replace(token, "***"));
                 wsSocket = new WebSocket(strSocketUrl);
-                wsSocket.Log.Level = LogLevel.ERROR;
+                wsSocket.Log.Level = LogLevel.Error;
                 wsSocket.Log.Output = new Action<WebSocketSharp.LogData, string>(
                    (WebSocketSharp.LogData logData, String msg) =>
                    {

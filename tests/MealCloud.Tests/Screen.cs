@@ -1,0 +1,133 @@
+// Test helpers: the cloud stand-in on a port of its own for each test, a WinForms entry run on its
+// own thread, keys sent through the controls' own message path, and the program's log files.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CloudStub;
+using DrasaRia.Common;
+
+namespace MealCloud.Tests
+{
+    internal sealed class Cloud : IDisposable
+    {
+        private static int nextPort = 18090;
+
+        public readonly CloudServer Server;
+
+        public readonly string Url;
+
+        public Cloud()
+        {
+            int port = Interlocked.Increment(ref nextPort);
+            Server = new CloudServer(port, "store001", "123456");
+            Server.Start();
+            Url = string.Format("http://127.0.0.1:{0}/", port);
+            SysConfig.GetInstance().SysINIData.ApiUrl = Url;
+        }
+
+        public void Dispose()
+        {
+            Server.Stop();
+        }
+    }
+
+    internal static class Screen
+    {
+        public const int WM_KEYDOWN = 0x100;
+        public const int WM_CHAR = 0x102;
+
+        public static Thread Run(Action main)
+        {
+            Thread thread = new Thread(() => main());
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+            return thread;
+        }
+
+        public static void Until(Func<bool> condition, string what)
+        {
+            for (int i = 0; i < 200; i++)
+            {
+                try
+                {
+                    if (condition())
+                    {
+                        return;
+                    }
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException(what);
+        }
+
+        public static T Open<T>() where T : Form
+        {
+            T form = null;
+            Until(() => (form = Application.OpenForms.Cast<Form>().ToArray().OfType<T>().FirstOrDefault(f => f.IsHandleCreated && f.Visible)) != null, typeof(T).Name);
+            return form;
+        }
+
+        /// <summary>Waits for the message box, answers it and gives its text.</summary>
+        public static string Answer(DialogResult result)
+        {
+            DrasaRiaMessageBox box = Open<DrasaRiaMessageBox>();
+            return Get(box, () =>
+            {
+                string text = box.Controls.OfType<Label>().First().Text;
+                box.DialogResult = result;
+                return text;
+            });
+        }
+
+        public static T Get<T>(Control control, Func<T> func)
+        {
+            return (T)control.Invoke(func);
+        }
+
+        /// <summary>Sends a key message to the control's WndProc, as the keyboard does.</summary>
+        public static void Key(Control control, int msg, int key)
+        {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            control.BeginInvoke(new Action(() => wndProc.Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)key, IntPtr.Zero) })));
+        }
+
+        public static void Type(Control control, string text)
+        {
+            foreach (char c in text + "\r")
+            {
+                Key(control, WM_CHAR, c);
+            }
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+        }
+
+        /// <summary>The non-empty numbers of a grid of FrmMain.</summary>
+        public static string Grid(FrmMain form, string panel)
+        {
+            return Get(form, () => string.Join(",", Field<TableLayoutPanel>(form, panel).Controls.Cast<Control>().Select(c => c.Text).Where(t => t != "")));
+        }
+
+        public static string Log(string kind)
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log", string.Format("{0}_{1:yyyyMMdd}.log", kind, DateTime.Now));
+            if (!File.Exists(path))
+            {
+                return "";
+            }
+            using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+    }
+}
