@@ -39,13 +39,58 @@ namespace MealCloud.Tests
         public const int WM_KEYDOWN = 0x100;
         public const int WM_CHAR = 0x102;
 
-        public static Thread Run(Action main)
+        /// <summary>
+        /// All forms run on one thread, as in the program: WinForms under Mono posts every
+        /// background worker's end to the first thread that made a control.
+        /// </summary>
+        private static readonly Control ui = StartUi();
+
+        private static Control StartUi()
         {
-            Thread thread = new Thread(() => main());
+            Control control = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                control = new Control();
+                control.CreateControl();
+                ready.Set();
+                while (true)
+                {
+                    Application.Run();
+                }
+            });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
-            return thread;
+            ready.WaitOne();
+            return control;
+        }
+
+        /// <summary>Runs an entry on the forms' thread; the event is set when it returns.</summary>
+        public static ManualResetEvent Run(Action main)
+        {
+            ManualResetEvent ended = new ManualResetEvent(false);
+            ui.BeginInvoke(new Action(() =>
+            {
+                try
+                {
+                    main();
+                }
+                finally
+                {
+                    ended.Set();
+                }
+            }));
+            return ended;
+        }
+
+        /// <summary>Starts the display as its exe does, and waits for its first numbers.</summary>
+        public static FrmMain Start(out ManualResetEvent main)
+        {
+            main = Run(() => Program.Main(new string[0]));
+            FrmMain form = Open<FrmMain>();
+            Until(() => Get(form, () => Field<TableLayoutPanel>(form, "tabPanelLeftContent") != null && !Application.OpenForms.OfType<DrasaRia.TControl.FrmWaiting>().Any()), "numbers loaded");
+            return form;
         }
 
         public static void Until(Func<bool> condition, string what)
@@ -96,6 +141,12 @@ namespace MealCloud.Tests
         {
             MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
             control.BeginInvoke(new Action(() => wndProc.Invoke(control, new object[] { Message.Create(control.Handle, msg, (IntPtr)key, IntPtr.Zero) })));
+        }
+
+        public static void Click(Control control)
+        {
+            MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance);
+            control.BeginInvoke(new Action(() => onClick.Invoke(control, new object[] { EventArgs.Empty })));
         }
 
         public static void Type(Control control, string text)
