@@ -89,7 +89,8 @@ namespace MealCloud.Tests
         {
             main = Run(() => Program.Main(new string[0]));
             FrmMain form = Open<FrmMain>();
-            Until(() => Get(form, () => Field<TableLayoutPanel>(form, "tabPanelLeftContent") != null && !Application.OpenForms.OfType<DrasaRia.TControl.FrmWaiting>().Any()), "numbers loaded");
+            PropertyInfo served = typeof(FrmMain).GetProperty("lstMakeMealnoServed", BindingFlags.NonPublic | BindingFlags.Instance);
+            Until(() => Get(form, () => served.GetValue(form) != null), "numbers loaded");
             return form;
         }
 
@@ -123,12 +124,13 @@ namespace MealCloud.Tests
         public static string Answer(DialogResult result)
         {
             DrasaRiaMessageBox box = Open<DrasaRiaMessageBox>();
-            return Get(box, () =>
+            string text = Get(box, () =>
             {
-                string text = box.Controls.OfType<Label>().First().Text;
                 box.DialogResult = result;
-                return text;
+                return box.Controls.OfType<Label>().First().Text;
             });
+            Until(() => box.IsDisposed, "message box closed");
+            return text;
         }
 
         public static T Get<T>(Control control, Func<T> func)
