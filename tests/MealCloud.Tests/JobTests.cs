@@ -55,8 +55,7 @@ namespace MealCloud.Tests
             {
                 ManualResetEvent main;
                 FrmMain form = Screen.Start(out main);
-                WebStockInfo.OpenWebSocket();
-                Screen.Until(() => WebStockInfo.wsSocket.IsAlive, "WebSocket open");
+                Screen.OpenWebSocket();
                 cloud.Server.Command("make S1 101");
                 cloud.Server.Command("make S2 102");
                 cloud.Server.Command("ready S2");

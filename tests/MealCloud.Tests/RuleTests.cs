@@ -48,8 +48,7 @@ namespace MealCloud.Tests
                 cloud.Server.Command("make S2 102");
                 ManualResetEvent main;
                 FrmMain form = Screen.Start(out main);
-                WebStockInfo.OpenWebSocket();
-                Screen.Until(() => WebStockInfo.wsSocket.IsAlive, "WebSocket open");
+                Screen.OpenWebSocket();
                 cloud.Server.Command("ready S2");
                 Screen.Until(() => Screen.Grid(form, "tabPanelLeftContent") == "" && Screen.Grid(form, "tabPanelRightContent") == "101,102", "only getMealno");
                 cloud.Server.Command("make S3 103");
@@ -69,8 +68,7 @@ namespace MealCloud.Tests
             using (Cloud cloud = new Cloud())
             {
                 Assert.Equal("", APICommonData.Login(cloud.Url, "store001", "123456"));
-                WebStockInfo.OpenWebSocket();
-                Screen.Until(() => WebStockInfo.wsSocket.IsAlive, "WebSocket open");
+                Screen.OpenWebSocket();
                 start = Screen.Log("Socket").Length;
             }
             Screen.Until(() => Screen.Log("Socket").Substring(start).Contains("尝试第3次自动连接"), "third reconnect");

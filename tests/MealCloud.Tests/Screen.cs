@@ -94,6 +94,12 @@ namespace MealCloud.Tests
             return form;
         }
 
+        public static void OpenWebSocket()
+        {
+            DrasaRia.WebStock.WebStockInfo.OpenWebSocket();
+            Until(() => DrasaRia.WebStock.WebStockInfo.wsSocket.IsAlive, "WebSocket open");
+        }
+
         public static void Until(Func<bool> condition, string what)
         {
             for (int i = 0; i < 200; i++)
