@@ -102,6 +102,14 @@ namespace CloudStub
             return orders.FirstOrDefault(o => o.SalesNo == salesNo);
         }
 
+        /// <summary>
+        /// 该状态订单的牌号，按下单顺序
+        /// </summary>
+        private List<string> MealNos(int status)
+        {
+            return orders.Where(o => o.Status == status).Select(o => o.MealNo).ToList();
+        }
+
         private string Login(string body)
         {
             JObject user = JsonConvert.DeserializeObject<JObject>(body) ?? new JObject();
@@ -157,8 +165,8 @@ namespace CloudStub
             {
                 return JsonConvert.SerializeObject(new
                 {
-                    makeMealno = orders.Where(o => o.Status == 0).Select(o => o.MealNo).ToList(),
-                    getMealno = orders.Where(o => o.Status == 1).Select(o => o.MealNo).ToList(),
+                    makeMealno = MealNos(0),
+                    getMealno = MealNos(1),
                     posStoreMealno = numStatus == null ? null : new { numStatus }
                 }, new JsonSerializerSettings { NullValueHandling = NullValueHandling.Ignore });
             }
@@ -170,8 +178,8 @@ namespace CloudStub
         private void Push()
         {
             Dictionary<string, List<string>> lists = new Dictionary<string, List<string>>();
-            List<string> make = orders.Where(o => o.Status == 0).Select(o => o.MealNo).ToList();
-            List<string> get = orders.Where(o => o.Status == 1).Select(o => o.MealNo).ToList();
+            List<string> make = MealNos(0);
+            List<string> get = MealNos(1);
             if (make.Count > 0)
             {
                 lists["makeMealno"] = make;
