@@ -25,7 +25,7 @@ namespace MealCloud.Tests
                 Assert.Equal(12, Screen.Get(form, () => Screen.Field<TableLayoutPanel>(form, "tabPanelRightContent").Controls.Count));
                 Assert.Equal("txtKeyword", Screen.Get(form, () => form.ActiveControl.Name));
                 form.Invoke(new Action(form.Close));
-                Assert.True(main.WaitOne(10000));
+                Assert.True(main.WaitOne(60000));
             }
         }
 
@@ -107,7 +107,7 @@ namespace MealCloud.Tests
                 Assert.Equal("5", ini.IniReadValue("MealCloud", INIType.MealCloud_RightGDTime));
                 Assert.Equal("6", data.LeftRow);
                 Screen.Click(Screen.Field<Button>(form, "btnClose"));
-                Assert.True(main.WaitOne(10000));
+                Assert.True(main.WaitOne(60000));
             }
             finally
             {
@@ -126,9 +126,10 @@ namespace MealCloud.Tests
                 Screen.Key(Screen.Field<TextBox>(form, "txtKeyword"), Screen.WM_KEYDOWN, (int)Keys.Escape);
                 Assert.Equal("确认退出系统吗？", Screen.Answer(DialogResult.No));
                 Assert.False(main.WaitOne(500));
+                Assert.True(Screen.Get(form, () => Screen.Field<TextBox>(form, "txtKeyword").Focused));
                 Screen.Click(Screen.Field<Label>(form, "lblBottom"));
                 Assert.Equal("确认退出系统吗？", Screen.Answer(DialogResult.Yes));
-                Assert.True(main.WaitOne(10000));
+                Assert.True(main.WaitOne(60000));
             }
         }
 

@@ -88,11 +88,11 @@ namespace MealCloud.Tests
                     data.StorePassword = "wrong";
                     ManualResetEvent main = Screen.Run(() => Program.Main(new string[0]));
                     Assert.Equal("门店账号或密码错误", Screen.Answer(DialogResult.OK));
-                    Assert.True(main.WaitOne(10000));
+                    Assert.True(main.WaitOne(60000));
                 }
                 ManualResetEvent unreachable = Screen.Run(() => Program.Main(new string[0]));
                 Assert.StartsWith("登录失败:", Screen.Answer(DialogResult.OK));
-                Assert.True(unreachable.WaitOne(10000));
+                Assert.True(unreachable.WaitOne(60000));
                 Assert.Empty(Application.OpenForms);
             }
             finally

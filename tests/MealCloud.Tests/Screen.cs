@@ -100,9 +100,10 @@ namespace MealCloud.Tests
             Until(() => DrasaRia.WebStock.WebStockInfo.wsSocket.IsAlive, "WebSocket open");
         }
 
+        /// <summary>Waits up to a minute, as a first start under Mono can be slow.</summary>
         public static void Until(Func<bool> condition, string what)
         {
-            for (int i = 0; i < 200; i++)
+            for (int i = 0; i < 1200; i++)
             {
                 try
                 {

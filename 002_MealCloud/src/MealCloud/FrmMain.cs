@@ -689,6 +689,7 @@ namespace MealCloud
             {
                 if (DrasaRiaMessageBox.ShowConfirmMsg("确认退出系统吗？", "温馨提示") == DialogResult.No)
                 {
+                    GetFocus();
                     return;
                 }
 
