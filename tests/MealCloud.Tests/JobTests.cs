@@ -88,7 +88,7 @@ namespace MealCloud.Tests
         {
             INIFile ini = INIFile.GetInstance();
             SysINIData data = SysConfig.GetInstance().SysINIData;
-            string leftRow = data.LeftRow, leftTitle = data.LeftTitle;
+            string leftRow = data.LeftRow, leftTitle = data.LeftTitle, bottomTitle = data.BottomTitle;
             try
             {
                 ManualResetEvent main = Screen.Run(() => Program.Main(new[] { "setting" }));
@@ -99,12 +99,15 @@ namespace MealCloud.Tests
                 {
                     comLeftRow.SelectedValue = "6";
                     Screen.Field<TextBox>(form, "txtLeftTitle").Text = "制作中";
+                    Screen.Field<TextBox>(form, "txtBottomTitle").Text = "请留意\r\n您的号码";
                 }));
+                Assert.Equal("大屏底部标题文字:", Screen.Get(form, () => Screen.Field<Label>(form, "label12").Text));
                 Screen.Click(Screen.Field<Button>(form, "btnUISave"));
                 Assert.Equal("保存成功.", Screen.Answer(DialogResult.OK));
                 Assert.Equal("6", ini.IniReadValue("MealCloud", INIType.MealCloud_LEFT_ROW));
                 Assert.Equal("制作中", ini.IniReadValue("MealCloud", INIType.MealCloud_LeftTitle));
                 Assert.Equal("5", ini.IniReadValue("MealCloud", INIType.MealCloud_RightGDTime));
+                Assert.Equal("请留意\r\n您的号码", ini.IniReadValue("MealCloud", INIType.MealCloud_BottomTitle));
                 Assert.Equal("6", data.LeftRow);
                 Screen.Click(Screen.Field<Button>(form, "btnClose"));
                 Assert.True(main.WaitOne(60000));
@@ -113,6 +116,7 @@ namespace MealCloud.Tests
             {
                 ini.IniWriteValue("MealCloud", INIType.MealCloud_LEFT_ROW, data.LeftRow = leftRow);
                 ini.IniWriteValue("MealCloud", INIType.MealCloud_LeftTitle, data.LeftTitle = leftTitle);
+                ini.IniWriteValue("MealCloud", INIType.MealCloud_BottomTitle, data.BottomTitle = bottomTitle);
             }
         }
 

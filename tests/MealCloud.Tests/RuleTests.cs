@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -19,7 +20,7 @@ namespace MealCloud.Tests
         {
             using (Cloud cloud = new Cloud())
             {
-                for (int i = 101; i <= 113; i++)
+                for (int i = 101; i <= 125; i++)
                 {
                     cloud.Server.Command(string.Format("make S{0} {0}", i));
                 }
@@ -29,11 +30,31 @@ namespace MealCloud.Tests
                 System.Windows.Forms.Timer timer = Screen.Field<System.Windows.Forms.Timer>(form, "timerLeftComing");
                 Assert.True(timer.Enabled);
                 Assert.Equal(5000, timer.Interval);
+                form.Invoke(new Action(() => timer.Interval = 600000));
                 MethodInfo tick = typeof(FrmMain).GetMethod("LeftTimer_Tick", BindingFlags.NonPublic | BindingFlags.Instance);
-                form.Invoke(new Action(() => tick.Invoke(form, new object[] { timer, EventArgs.Empty })));
-                Assert.Equal("113", Screen.Grid(form, "tabPanelLeftContent"));
-                form.Invoke(new Action(() => tick.Invoke(form, new object[] { timer, EventArgs.Empty })));
+                Action turn = () => form.Invoke(new Action(() => tick.Invoke(form, new object[] { timer, EventArgs.Empty })));
+                turn();
+                Assert.Equal("113,114,115,116,117,118,119,120,121,122,123,124", Screen.Grid(form, "tabPanelLeftContent"));
+                turn();
+                Assert.Equal("125", Screen.Grid(form, "tabPanelLeftContent"));
+                turn();
                 Assert.Equal("101,102,103,104,105,106,107,108,109,110,111,112", Screen.Grid(form, "tabPanelLeftContent"));
+                // One page fewer while page 2 shows: F5 goes back to page 1, and the next page is not blank
+                turn();
+                cloud.Server.Command("done S101");
+                TextBox keyword = Screen.Field<TextBox>(form, "txtKeyword");
+                Screen.Key(keyword, Screen.WM_KEYDOWN, (int)Keys.F5);
+                Screen.Until(() => Screen.Grid(form, "tabPanelLeftContent").StartsWith("102,"), "F5 reload");
+                turn();
+                Assert.Equal("114,115,116,117,118,119,120,121,122,123,124,125", Screen.Grid(form, "tabPanelLeftContent"));
+                // All on one page: F5 stops the page turns
+                for (int i = 102; i <= 114; i++)
+                {
+                    cloud.Server.Command(string.Format("done S{0}", i));
+                }
+                Screen.Key(keyword, Screen.WM_KEYDOWN, (int)Keys.F5);
+                Screen.Until(() => Screen.Grid(form, "tabPanelLeftContent") == "115,116,117,118,119,120,121,122,123,124,125", "F5 reload");
+                Assert.False(Screen.Get(form, () => timer.Enabled));
                 form.Invoke(new Action(form.Close));
             }
         }
@@ -57,6 +78,24 @@ namespace MealCloud.Tests
                 Screen.Until(() => Screen.Grid(form, "tabPanelLeftContent") == "103" && Screen.Grid(form, "tabPanelRightContent") == "", "only makeMealno");
                 cloud.Server.Command("done S3");
                 Screen.Until(() => Screen.Grid(form, "tabPanelLeftContent") == "", "null");
+                // Paging off: a push does not turn pages
+                SysINIData data = SysConfig.GetInstance().SysINIData;
+                try
+                {
+                    data.OpenLeftGDTime = "0";
+                    for (int i = 104; i <= 116; i++)
+                    {
+                        cloud.Server.Command(string.Format("make S{0} {0}", i));
+                    }
+                    PropertyInfo coming = typeof(FrmMain).GetProperty("lstMakeMealnoComing", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Screen.Until(() => Screen.Get(form, () => ((List<string>)coming.GetValue(form)).Count == 13), "13 numbers pushed");
+                    Assert.Equal("104,105,106,107,108,109,110,111,112,113,114,115", Screen.Grid(form, "tabPanelLeftContent"));
+                    Assert.Null(Screen.Field<System.Windows.Forms.Timer>(form, "timerLeftComing"));
+                }
+                finally
+                {
+                    data.OpenLeftGDTime = "1";
+                }
                 form.Invoke(new Action(form.Close));
             }
         }

@@ -37,7 +37,7 @@ namespace DrasaRia.Common
         }
 
         /// <summary>
-        /// 读取节点值，文件或节点不存在返回空字符串
+        /// 读取节点值，文件或节点不存在返回空字符串，\n还原为换行
         /// </summary>
         public string IniReadValue(string strSection, string strKey)
         {
@@ -46,12 +46,12 @@ namespace DrasaRia.Common
                 List<string> lstLine = ReadLines();
                 int iInsert;
                 int iKey = FindKey(lstLine, strSection, strKey, out iInsert);
-                return iKey < 0 ? string.Empty : lstLine[iKey].Substring(lstLine[iKey].IndexOf('=') + 1).Trim();
+                return iKey < 0 ? string.Empty : lstLine[iKey].Substring(lstLine[iKey].IndexOf('=') + 1).Trim().Replace("\\n", "\r\n");
             }
         }
 
         /// <summary>
-        /// 写入节点值，文件、节或节点不存在则新建
+        /// 写入节点值，文件、节或节点不存在则新建，换行保存为\n
         /// </summary>
         public void IniWriteValue(string strSection, string strKey, string strValue)
         {
@@ -60,7 +60,7 @@ namespace DrasaRia.Common
                 List<string> lstLine = ReadLines();
                 int iInsert;
                 int iKey = FindKey(lstLine, strSection, strKey, out iInsert);
-                string strLine = string.Format("{0}={1}", strKey, strValue);
+                string strLine = string.Format("{0}={1}", strKey, strValue.Replace("\r\n", "\n").Replace("\n", "\\n"));
                 if (iKey >= 0)
                 {
                     lstLine[iKey] = strLine;

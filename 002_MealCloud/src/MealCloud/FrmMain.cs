@@ -133,6 +133,10 @@ namespace MealCloud
                                     }
                                     else
                                     {
+                                        if (timerLeftComing != null)
+                                        {
+                                            timerLeftComing.Stop();
+                                        }
                                         BindLeftComing(jsonMeal.makeMealno);
                                     }
                                 }
@@ -160,6 +164,10 @@ namespace MealCloud
                                     }
                                     else
                                     {
+                                        if (timerRightServed != null)
+                                        {
+                                            timerRightServed.Stop();
+                                        }
                                         BindRightServed(jsonMeal.getMealno);
                                     }
                                 }
@@ -210,6 +218,7 @@ namespace MealCloud
         private List<string> GetLeftMealNoList(int currentPageIndex)
         {
             List<string> lstCurrentPageMealComing = new List<string>();
+            currentPageIndexComing = currentPageIndex;
 
             try
             {
@@ -286,6 +295,7 @@ namespace MealCloud
         private List<string> GetRightMealNoList(int currentPageIndex)
         {
             List<string> lstCurrentPageMealServed = new List<string>();
+            currentPageIndexServed = currentPageIndex;
 
             try
             {
@@ -766,7 +776,7 @@ namespace MealCloud
                         if (jsonMeal.makeMealno != null)
                         {
                             lstMakeMealnoComing = jsonMeal.makeMealno;
-                            if (lstMakeMealnoComing.Count <= mealPageSizeComing)
+                            if (lstMakeMealnoComing.Count <= mealPageSizeComing || SysConfig.GetInstance().SysINIData.OpenLeftGDTime != "1")
                             {
                                 if (timerLeftComing != null && timerLeftComing.Enabled == true)
                                 {
@@ -793,7 +803,7 @@ namespace MealCloud
                         if (jsonMeal.getMealno != null)
                         {
                             lstMakeMealnoServed = jsonMeal.getMealno;
-                            if (lstMakeMealnoServed.Count <= mealPageSizeServed)
+                            if (lstMakeMealnoServed.Count <= mealPageSizeServed || SysConfig.GetInstance().SysINIData.OpenRightGDTime != "1")
                             {
                                 if (timerRightServed != null && timerRightServed.Enabled == true)
                                 {
@@ -835,7 +845,7 @@ namespace MealCloud
                             BindLeftComing(null);
 
                             lstMakeMealnoServed = jsonMeal.getMealno;
-                            if (lstMakeMealnoServed.Count <= mealPageSizeServed)
+                            if (lstMakeMealnoServed.Count <= mealPageSizeServed || SysConfig.GetInstance().SysINIData.OpenRightGDTime != "1")
                             {
                                 if (timerRightServed != null && timerRightServed.Enabled == true)
                                 {
@@ -869,7 +879,7 @@ namespace MealCloud
                         this.Invoke(new Action(() =>
                         {
                             lstMakeMealnoComing = jsonMeal.makeMealno;
-                            if (lstMakeMealnoComing.Count <= mealPageSizeComing)
+                            if (lstMakeMealnoComing.Count <= mealPageSizeComing || SysConfig.GetInstance().SysINIData.OpenLeftGDTime != "1")
                             {
                                 if (timerLeftComing != null && timerLeftComing.Enabled == true)
                                 {

@@ -489,7 +489,7 @@ namespace MealCloud
             this.label12.Name = "label12";
             this.label12.Size = new System.Drawing.Size(179, 19);
             this.label12.TabIndex = 400;
-            this.label12.Text = "大屏左边标题文字:";
+            this.label12.Text = "大屏底部标题文字:";
             this.label11.AutoSize = true;
             this.label11.Font = new System.Drawing.Font("黑体", 16f);
             this.label11.ForeColor = System.Drawing.Color.FromArgb(0, 5, 22, 21);
