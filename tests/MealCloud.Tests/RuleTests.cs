@@ -80,6 +80,7 @@ namespace MealCloud.Tests
                 Screen.Until(() => Screen.Grid(form, "tabPanelLeftContent") == "", "null");
                 // Paging off: a push does not turn pages
                 SysINIData data = SysConfig.GetInstance().SysINIData;
+                string openLeftGDTime = data.OpenLeftGDTime;
                 try
                 {
                     data.OpenLeftGDTime = "0";
@@ -94,7 +95,7 @@ namespace MealCloud.Tests
                 }
                 finally
                 {
-                    data.OpenLeftGDTime = "1";
+                    data.OpenLeftGDTime = openLeftGDTime;
                 }
                 form.Invoke(new Action(form.Close));
             }
