@@ -31,7 +31,7 @@ namespace MealCloud
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmMain));
             this.palMain = new System.Windows.Forms.Panel();
             this.tlpMain = new System.Windows.Forms.TableLayoutPanel();
-            this.palDiBu = new System.Windows.Forms.Panel();
+            this.palBottom = new System.Windows.Forms.Panel();
             this.lblBottom = new System.Windows.Forms.Label();
             this.palLeft = new System.Windows.Forms.Panel();
             this.lblLeft = new System.Windows.Forms.Label();
@@ -44,7 +44,7 @@ namespace MealCloud
             this.txtKeyword = new System.Windows.Forms.TextBox();
             this.palMain.SuspendLayout();
             this.tlpMain.SuspendLayout();
-            this.palDiBu.SuspendLayout();
+            this.palBottom.SuspendLayout();
             this.palLeft.SuspendLayout();
             this.palRight.SuspendLayout();
             this.palComing.SuspendLayout();
@@ -66,7 +66,7 @@ namespace MealCloud
             this.tlpMain.ColumnCount = 2;
             this.tlpMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
             this.tlpMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            this.tlpMain.Controls.Add(this.palDiBu, 0, 2);
+            this.tlpMain.Controls.Add(this.palBottom, 0, 2);
             this.tlpMain.Controls.Add(this.palLeft, 0, 0);
             this.tlpMain.Controls.Add(this.palRight, 1, 0);
             this.tlpMain.Controls.Add(this.palComing, 0, 1);
@@ -82,16 +82,16 @@ namespace MealCloud
             this.tlpMain.Size = new System.Drawing.Size(1024, 738);
             this.tlpMain.TabIndex = 0;
             // 
-            // palDiBu
+            // palBottom
             // 
-            this.tlpMain.SetColumnSpan(this.palDiBu, 2);
-            this.palDiBu.Controls.Add(this.lblBottom);
-            this.palDiBu.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.palDiBu.Location = new System.Drawing.Point(0, 658);
-            this.palDiBu.Margin = new System.Windows.Forms.Padding(0);
-            this.palDiBu.Name = "palDiBu";
-            this.palDiBu.Size = new System.Drawing.Size(1024, 80);
-            this.palDiBu.TabIndex = 0;
+            this.tlpMain.SetColumnSpan(this.palBottom, 2);
+            this.palBottom.Controls.Add(this.lblBottom);
+            this.palBottom.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.palBottom.Location = new System.Drawing.Point(0, 658);
+            this.palBottom.Margin = new System.Windows.Forms.Padding(0);
+            this.palBottom.Name = "palBottom";
+            this.palBottom.Size = new System.Drawing.Size(1024, 80);
+            this.palBottom.TabIndex = 0;
             // 
             // lblBottom
             // 
@@ -233,7 +233,7 @@ namespace MealCloud
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FrmMain_KeyDown);
             this.palMain.ResumeLayout(false);
             this.tlpMain.ResumeLayout(false);
-            this.palDiBu.ResumeLayout(false);
+            this.palBottom.ResumeLayout(false);
             this.palLeft.ResumeLayout(false);
             this.palRight.ResumeLayout(false);
             this.palComing.ResumeLayout(false);
@@ -247,7 +247,7 @@ namespace MealCloud
 
         private System.Windows.Forms.Panel palMain;
         private System.Windows.Forms.TableLayoutPanel tlpMain;
-        private System.Windows.Forms.Panel palDiBu;
+        private System.Windows.Forms.Panel palBottom;
         private System.Windows.Forms.Label lblBottom;
         private System.Windows.Forms.Panel palLeft;
         private System.Windows.Forms.Label lblLeft;

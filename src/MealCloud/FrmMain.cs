@@ -38,7 +38,7 @@ namespace MealCloud
         private int mealPageSizeServed { get; set; }    //每页显示牌号个数
         private int pageCountServed { get; set; }    //总共页数
         List<string> lstCurrentMealServed { get; set; }
-        List<string> lstMakeMealnoServed { get; set; }//所有牌号列表
+        List<string> lstGetMealnoServed { get; set; }//所有牌号列表
         #endregion
 
         public FrmMain()
@@ -148,12 +148,12 @@ namespace MealCloud
 
                             if (jsonMeal.getMealno != null)
                             {
-                                lstMakeMealnoServed = jsonMeal.getMealno;
+                                lstGetMealnoServed = jsonMeal.getMealno;
                                 if (SysConfig.GetInstance().SysINIData.OpenRightGDTime == "1")
                                 {
-                                    if (lstMakeMealnoServed.Count > mealPageSizeServed)
+                                    if (lstGetMealnoServed.Count > mealPageSizeServed)
                                     {
-                                        pageCountServed = DataParse.GetInt(Math.Ceiling(DataParse.GetDecimal(lstMakeMealnoServed.Count) / DataParse.GetDecimal(mealPageSizeServed)));
+                                        pageCountServed = DataParse.GetInt(Math.Ceiling(DataParse.GetDecimal(lstGetMealnoServed.Count) / DataParse.GetDecimal(mealPageSizeServed)));
 
                                         lstCurrentMealServed = GetRightMealNoList(1);
                                         BindRightServed(lstCurrentMealServed);
@@ -226,7 +226,7 @@ namespace MealCloud
                     && lstMakeMealnoComing.Count > 0)
                 {
                     var toIndex = currentPageIndex * mealPageSizeComing;
-                    var FormIndex = (currentPageIndex - 1) * mealPageSizeComing;
+                    var fromIndex = (currentPageIndex - 1) * mealPageSizeComing;
 
                     for (int i = 0; i < lstMakeMealnoComing.Count; i++)
                     {
@@ -243,7 +243,7 @@ namespace MealCloud
                         }
                         else
                         {
-                            if ((i >= FormIndex) && (i < toIndex))
+                            if ((i >= fromIndex) && (i < toIndex))
                             {
                                 lstCurrentPageMealComing.Add(lstMakeMealnoComing[i]);
                                 continue;
@@ -299,19 +299,19 @@ namespace MealCloud
 
             try
             {
-                if (lstMakeMealnoServed != null
-                    && lstMakeMealnoServed.Count > 0)
+                if (lstGetMealnoServed != null
+                    && lstGetMealnoServed.Count > 0)
                 {
                     var toIndex = currentPageIndex * mealPageSizeServed;
-                    var FormIndex = (currentPageIndex - 1) * mealPageSizeServed;
+                    var fromIndex = (currentPageIndex - 1) * mealPageSizeServed;
 
-                    for (int i = 0; i < lstMakeMealnoServed.Count; i++)
+                    for (int i = 0; i < lstGetMealnoServed.Count; i++)
                     {
                         if (currentPageIndex == 1)
                         {
                             if (i < toIndex)
                             {
-                                lstCurrentPageMealServed.Add(lstMakeMealnoServed[i]);
+                                lstCurrentPageMealServed.Add(lstGetMealnoServed[i]);
                             }
                             else
                             {
@@ -320,9 +320,9 @@ namespace MealCloud
                         }
                         else
                         {
-                            if ((i >= FormIndex) && (i < toIndex))
+                            if ((i >= fromIndex) && (i < toIndex))
                             {
-                                lstCurrentPageMealServed.Add(lstMakeMealnoServed[i]);
+                                lstCurrentPageMealServed.Add(lstGetMealnoServed[i]);
                                 continue;
                             }
                             else if (i >= toIndex)
@@ -478,7 +478,7 @@ namespace MealCloud
                 }
                 this.tabPanelLeftContent.Dock = DockStyle.Fill;
                 this.tabPanelLeftContent.Location = new Point(4, 106);
-                this.tabPanelLeftContent.Name = "tabPanelRightContent";
+                this.tabPanelLeftContent.Name = "tabPanelLeftContent";
                 this.tabPanelLeftContent.RowCount = row;
                 for (int i = 1; i <= row; i++)
                 {
@@ -802,8 +802,8 @@ namespace MealCloud
 
                         if (jsonMeal.getMealno != null)
                         {
-                            lstMakeMealnoServed = jsonMeal.getMealno;
-                            if (lstMakeMealnoServed.Count <= mealPageSizeServed || SysConfig.GetInstance().SysINIData.OpenRightGDTime != "1")
+                            lstGetMealnoServed = jsonMeal.getMealno;
+                            if (lstGetMealnoServed.Count <= mealPageSizeServed || SysConfig.GetInstance().SysINIData.OpenRightGDTime != "1")
                             {
                                 if (timerRightServed != null && timerRightServed.Enabled == true)
                                 {
@@ -815,7 +815,7 @@ namespace MealCloud
                             }
                             else
                             {
-                                pageCountServed = DataParse.GetInt(Math.Ceiling(DataParse.GetDecimal(lstMakeMealnoServed.Count) / DataParse.GetDecimal(mealPageSizeServed)));
+                                pageCountServed = DataParse.GetInt(Math.Ceiling(DataParse.GetDecimal(lstGetMealnoServed.Count) / DataParse.GetDecimal(mealPageSizeServed)));
 
                                 lstCurrentMealServed = GetRightMealNoList(1);
                                 BindRightServed(lstCurrentMealServed);
@@ -844,8 +844,8 @@ namespace MealCloud
 
                             BindLeftComing(null);
 
-                            lstMakeMealnoServed = jsonMeal.getMealno;
-                            if (lstMakeMealnoServed.Count <= mealPageSizeServed || SysConfig.GetInstance().SysINIData.OpenRightGDTime != "1")
+                            lstGetMealnoServed = jsonMeal.getMealno;
+                            if (lstGetMealnoServed.Count <= mealPageSizeServed || SysConfig.GetInstance().SysINIData.OpenRightGDTime != "1")
                             {
                                 if (timerRightServed != null && timerRightServed.Enabled == true)
                                 {
@@ -857,7 +857,7 @@ namespace MealCloud
                             }
                             else
                             {
-                                pageCountServed = DataParse.GetInt(Math.Ceiling(DataParse.GetDecimal(lstMakeMealnoServed.Count) / DataParse.GetDecimal(mealPageSizeServed)));
+                                pageCountServed = DataParse.GetInt(Math.Ceiling(DataParse.GetDecimal(lstGetMealnoServed.Count) / DataParse.GetDecimal(mealPageSizeServed)));
 
                                 lstCurrentMealServed = GetRightMealNoList(1);
                                 BindRightServed(lstCurrentMealServed);

@@ -242,9 +242,9 @@ namespace MealCloud
             SysConfig.GetInstance().SysINIData.LeftColNum = this.comLeftColNum.SelectedValue.ToString();
             INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_LEFT_FONTSIZE, this.comLeftFontSize.SelectedValue.ToString());
             SysConfig.GetInstance().SysINIData.LeftFontSize = this.comLeftFontSize.SelectedValue.ToString();
-            string iStr = this.chkOpenLeftGDTime.Checked ? "1" : "0";
-            INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_OpenLeftGDTime, iStr);
-            SysConfig.GetInstance().SysINIData.OpenLeftGDTime = iStr;
+            string strOpenLeftGDTime = this.chkOpenLeftGDTime.Checked ? "1" : "0";
+            INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_OpenLeftGDTime, strOpenLeftGDTime);
+            SysConfig.GetInstance().SysINIData.OpenLeftGDTime = strOpenLeftGDTime;
             INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_LeftGDTime, this.comLeftGDTime.SelectedValue.ToString());
             SysConfig.GetInstance().SysINIData.LeftGDTime = this.comLeftGDTime.SelectedValue.ToString();
             INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_RIGHT_ROW, this.comRightRow.SelectedValue.ToString());
@@ -253,9 +253,9 @@ namespace MealCloud
             SysConfig.GetInstance().SysINIData.RightColNum = this.comRightColNum.SelectedValue.ToString();
             INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_RIGHT_FONTSIZE, this.comRightFontSize.SelectedValue.ToString());
             SysConfig.GetInstance().SysINIData.RightFontSize = this.comRightFontSize.SelectedValue.ToString();
-            string iStr2 = this.chkOpenRightGDTime.Checked ? "1" : "0";
-            INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_OpenRightGDTime, iStr2);
-            SysConfig.GetInstance().SysINIData.OpenRightGDTime = iStr2;
+            string strOpenRightGDTime = this.chkOpenRightGDTime.Checked ? "1" : "0";
+            INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_OpenRightGDTime, strOpenRightGDTime);
+            SysConfig.GetInstance().SysINIData.OpenRightGDTime = strOpenRightGDTime;
             INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_RightGDTime, this.comRightGDTime.SelectedValue.ToString());
             SysConfig.GetInstance().SysINIData.RightGDTime = this.comRightGDTime.SelectedValue.ToString();
             INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_LeftTitle, this.txtLeftTitle.Text.Trim());

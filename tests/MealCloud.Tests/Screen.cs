@@ -89,7 +89,7 @@ namespace MealCloud.Tests
         {
             main = Run(() => Program.Main(new string[0]));
             FrmMain form = Open<FrmMain>();
-            PropertyInfo served = typeof(FrmMain).GetProperty("lstMakeMealnoServed", BindingFlags.NonPublic | BindingFlags.Instance);
+            PropertyInfo served = typeof(FrmMain).GetProperty("lstGetMealnoServed", BindingFlags.NonPublic | BindingFlags.Instance);
             Until(() => Get(form, () => served.GetValue(form) != null), "numbers loaded");
             return form;
         }

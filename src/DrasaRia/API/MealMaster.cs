@@ -65,13 +65,13 @@ namespace DrasaRia.API
         public string bizType { get; set; }
         public string msg { get; set; }
         public string jktranstionid { get; set; }
-        public MsgOhter extMsg { get; set; }
+        public MsgOther extMsg { get; set; }
     }
 
     /// <summary>
     /// WebSocket推送的附加信息
     /// </summary>
-    public class MsgOhter
+    public class MsgOther
     {
     }
 }

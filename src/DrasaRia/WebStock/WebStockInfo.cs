@@ -231,7 +231,7 @@ namespace DrasaRia.WebStock
                 if (webSocketData != null)
                 {
                     string strMeal = webSocketData.msg;
-                    MsgOhter msgOther = null;
+                    MsgOther msgOther = null;
                     if (webSocketData.extMsg != null)
                     {
                         msgOther = webSocketData.extMsg;
