@@ -947,19 +947,14 @@ namespace MealCloud
 
         #endregion
 
-        TimeSpan ts1;
-        TimeSpan ts2;
-
-
         #region 扫码取餐
 
         private void txtKeyword_KeyPress(object sender, KeyPressEventArgs e)
         {
             try
             {
-                if (e.KeyChar == Convert.ToChar(13))
+                if (e.KeyChar == (char)Keys.Enter)
                 {
-                    SalesNo = string.Empty;
                     SalesNo = txtKeyword.Text.Trim();
 
                     UpdateMealStatus(SalesNo);
@@ -985,7 +980,7 @@ namespace MealCloud
             {
                 GetFocus();
                 return;
-            };
+            }
 
             Utils.Close();
         }
@@ -996,8 +991,8 @@ namespace MealCloud
         void TurnOnCapsLock()
         {
             //模拟键盘Capital按键：打开/关闭大小写键 
-            keybd_event(VK_CAPITAL, 0x45, KEYEVENTF_EXTENDEDKEY, (System.UIntPtr)0);
-            keybd_event(VK_CAPITAL, 0x45, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, (UIntPtr)0);
+            keybd_event(VK_CAPITAL, 0x45, KEYEVENTF_EXTENDEDKEY, UIntPtr.Zero);
+            keybd_event(VK_CAPITAL, 0x45, KEYEVENTF_EXTENDEDKEY | KEYEVENTF_KEYUP, UIntPtr.Zero);
         }
 
         private void FrmMain_Load(object sender, EventArgs e)

@@ -231,7 +231,7 @@ namespace MealCloud
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            base.Close();
+            this.Close();
         }
 
         private void btnUISave_Click(object sender, EventArgs e)
@@ -264,7 +264,7 @@ namespace MealCloud
             SysConfig.GetInstance().SysINIData.RightTitle = this.txtRightTitle.Text.Trim();
             INIFile.GetInstance().IniWriteValue("MealCloud", INIType.MealCloud_BottomTitle, this.txtBottomTitle.Text.Trim());
             SysConfig.GetInstance().SysINIData.BottomTitle = this.txtBottomTitle.Text.Trim();
-            DrasaRiaMessageBox.ShowMsg("保存成功.", new int[0]);
+            DrasaRiaMessageBox.ShowMsg("保存成功.");
         }
 
         private void FrmSetting_Load(object sender, EventArgs e)
@@ -323,7 +323,7 @@ namespace MealCloud
             this.panel2.SuspendLayout();
             this.panel3.SuspendLayout();
             this.panel4.SuspendLayout();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.panel1.Controls.Add(this.tableLayoutPanel1);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1.Location = new System.Drawing.Point(0, 0);
@@ -632,21 +632,21 @@ namespace MealCloud
             this.label25.Size = new System.Drawing.Size(142, 22);
             this.label25.TabIndex = 379;
             this.label25.Text = "大屏左边设置";
-            base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
-            base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            base.ClientSize = new System.Drawing.Size(1024, 738);
-            base.Controls.Add(this.panel1);
-            base.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
-            base.Name = "FrmSetting";
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(1024, 738);
+            this.Controls.Add(this.panel1);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+            this.Name = "FrmSetting";
             this.Text = "FrmSetting";
-            base.Load += new System.EventHandler(this.FrmSetting_Load);
+            this.Load += new System.EventHandler(this.FrmSetting_Load);
             this.panel1.ResumeLayout(false);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             this.panel3.ResumeLayout(false);
             this.panel4.ResumeLayout(false);
             this.panel4.PerformLayout();
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
     }
 }

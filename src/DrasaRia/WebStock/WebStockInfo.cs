@@ -53,7 +53,7 @@ namespace DrasaRia.WebStock
         public static extern int mciSendString(string m_strCmd, string m_strReceive,
         int m_v1, int m_v2);
         /// <summary>
-        /// 播放通知出错次数
+        /// 初始化定时器执行次数
         /// </summary>
         private static int IntStartNum = 0;
         /// <summary>
@@ -68,7 +68,7 @@ namespace DrasaRia.WebStock
                 string strWebSocketUrl = APICommonData.tokenReturn.data.apos_ws_url;
 
                 string strSocketUrl = string.Format("{0}?auth={1}&cptype=H&posid={2}&isMaster={3}&jktranstionid={4}&version={5}",
-                    strWebSocketUrl, token, "999", 1, APICommonData.GetBatchNoByDateTime, Common.Utils.GetPOSVersion());
+                    strWebSocketUrl, token, "999", 1, APICommonData.GetBatchNoByDateTime, Utils.GetPOSVersion());
 
                 if (!string.IsNullOrEmpty(strWebSocketUrl))
                 {
@@ -78,11 +78,10 @@ namespace DrasaRia.WebStock
                     if (wsSocket != null)
                     {
                         wsSocket.Log.Level = LogLevel.Error;
-                        wsSocket.Log.Output = new Action<WebSocketSharp.LogData, string>(
-                               (WebSocketSharp.LogData logData, String msg) =>
-                               {
-                                   Log.SaveLogBySocket(logData.Message.TrimEnd(new char[] { '\r', '\n' }));
-                               });
+                        wsSocket.Log.Output = (logData, msg) =>
+                        {
+                            Log.SaveLogBySocket(logData.Message.TrimEnd(new char[] { '\r', '\n' }));
+                        };
                         wsSocket.OnMessage += WsSocket_OnWebMessage;
                         wsSocket.OnOpen += WsSocket_OnOpen;
                         wsSocket.OnError += WsSocket_OnError;
@@ -138,14 +137,13 @@ namespace DrasaRia.WebStock
                         strWebSocketUrl, token, "999", "1", APICommonData.GetBatchNoByDateTime);
                     wsSocket = new WebSocket(strSocketUrl);
                     wsSocket.Log.Level = LogLevel.Error;
-                    wsSocket.Log.Output = new Action<WebSocketSharp.LogData, string>(
-                       (WebSocketSharp.LogData logData, String msg) =>
-                       {
-                           Log.SaveLogBySocket(logData.Message.TrimEnd(new char[] { '\r', '\n' }));
-                       });
+                    wsSocket.Log.Output = (logData, msg) =>
+                    {
+                        Log.SaveLogBySocket(logData.Message.TrimEnd(new char[] { '\r', '\n' }));
+                    };
 
                     wsSocket.OnOpen += WsSocket_OnOpen;
-                    wsSocket.OnMessage += WsSocket_OnWebMessage; ;
+                    wsSocket.OnMessage += WsSocket_OnWebMessage;
                     wsSocket.OnError += WsSocket_OnError;
                     wsSocket.OnClose += WsSocket_OnClose;
                     wsSocket.Connect();
@@ -193,13 +191,12 @@ namespace DrasaRia.WebStock
                 Log.SaveLogBySocket(strSocketUrl.Replace(token, "***"));
                 wsSocket = new WebSocket(strSocketUrl);
                 wsSocket.Log.Level = LogLevel.Error;
-                wsSocket.Log.Output = new Action<WebSocketSharp.LogData, string>(
-                   (WebSocketSharp.LogData logData, String msg) =>
-                   {
-                       Log.SaveLogBySocket(logData.Message.TrimEnd(new char[] { '\r', '\n' }));
-                   });
+                wsSocket.Log.Output = (logData, msg) =>
+                {
+                    Log.SaveLogBySocket(logData.Message.TrimEnd(new char[] { '\r', '\n' }));
+                };
                 wsSocket.OnOpen += WsSocket_OnOpen;
-                wsSocket.OnMessage += WsSocket_OnWebMessage; ;
+                wsSocket.OnMessage += WsSocket_OnWebMessage;
                 wsSocket.OnError += WsSocket_OnError;
                 wsSocket.OnClose += WsSocket_OnClose;
                 wsSocket.Connect();
@@ -231,13 +228,6 @@ namespace DrasaRia.WebStock
                 if (webSocketData != null)
                 {
                     string strMeal = webSocketData.msg;
-                    MsgOther msgOther = null;
-                    if (webSocketData.extMsg != null)
-                    {
-                        msgOther = webSocketData.extMsg;
-                    }
-                        
-                    string strJktranstionid = webSocketData.jktranstionid;
                     //11：大屏显示牌号返回集
                     if (string.Compare(webSocketData.bizType, "orderMealNoMsg", true) == 0)
                     {
@@ -363,7 +353,7 @@ namespace DrasaRia.WebStock
         {
             try
             {
-                if (vopath != null && !String.IsNullOrEmpty(vopath.ToString()))
+                if (!string.IsNullOrEmpty(vopath))
                 {
                     mciSendString("close all", null, 0, 0);
                     mciSendString("open " + vopath + " alias song", null, 0, 0);
